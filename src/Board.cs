@@ -227,19 +227,22 @@ public class Board : MonoBehaviour {
 							Tile.getInstance(Tablero[i, j]).RemovePowerUp();
 						}
 						else if(power == Tile.PowerUp.FREEZE) {
-							// Freeze and time power-ups keep their power-up, so they apply again
-							// on every pass this loop makes.
+							// Freeze keeps its power-up, so each pass of this loop only restarts
+							// its 5 s. Time power-ups are removed once counted.
 							freezed = true;
 							timerFreezed = 5;
 						}
 						else if(power == Tile.PowerUp.TIME1) { 
 							bonusTime+=1;
+							Tile.getInstance(Tablero[i, j]).RemovePowerUp();
 						}
 						else if (power == Tile.PowerUp.TIME2) {
 							bonusTime+=2;
+							Tile.getInstance(Tablero[i, j]).RemovePowerUp();
 						}
 						else if (power == Tile.PowerUp.TIME3) {
 							bonusTime+=3;
+							Tile.getInstance(Tablero[i, j]).RemovePowerUp();
 						}
 					}
 				}

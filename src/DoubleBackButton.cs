@@ -11,8 +11,8 @@ public class DoubleBackButton : MonoBehaviour {
 	}
 	
 	void Update() {
-		// Escape must be pressed again less than a second after the first press. Because the timer
-		// is never reset, this only applies during the first second of the scene.
+		// Escape must be pressed again less than a second after the first press, which restarts the
+		// timer.
 		timer+=Time.deltaTime;
 		if(timer>=1) {
 			pressed = false;
@@ -24,6 +24,7 @@ public class DoubleBackButton : MonoBehaviour {
 			}
 			else {
 				pressed =true;
+				timer = 0;
 			}
 		}		
 	}

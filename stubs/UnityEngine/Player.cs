@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine {
 	// Not a Unity class: what the host calls to play the part of the Unity player.
@@ -31,6 +30,7 @@ namespace UnityEngine {
 				go.components.ForEach(c => c.destroyed = true);
 			}
 			objects = new List<GameObject>();
+			drawn.Clear();
 			Application.loadedLevelName = scene.Key;
 			scene.Value();
 		}
@@ -38,7 +38,7 @@ namespace UnityEngine {
 		// The active components of type T in the current scene.
 		public static List<T> Active<T>() where T : Component {
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>())
-				.Where(c => !(c is Behaviour) || ((Behaviour)(Component)c).enabled).ToList();
+				.Where(c => !(c is Behaviour b) || b.enabled).ToList();
 		}
 
 		// One frame in Unity's order: Start, Update, animations, OnGUI, then a pending LoadLevel.
@@ -96,7 +96,8 @@ namespace UnityEngine {
 				Send(c, message);
 		}
 
-		// Calls a message by name, private ones included, as Unity does.
+		// Calls a message by name, private ones included, as Unity does; an exception is logged and the
+		// frame goes on.
 		internal static void Send(Component c, string message) {
 			if (!(c is MonoBehaviour))
 				return;
@@ -105,7 +106,7 @@ namespace UnityEngine {
 				if (m != null)
 					m.Invoke(c, null);
 			} catch (TargetInvocationException e) {
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				Console.Error.WriteLine(e.InnerException);
 			}
 		}
 	}
