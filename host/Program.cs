@@ -14,7 +14,7 @@ public static class Program {
 
 	public static void Main() {
 		// The device keeps PlayerPrefs between launches.
-		PlayerPrefs.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TileFlip", "PlayerPrefs.txt"));
+		PlayerPrefs.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "TileFlip", "PlayerPrefs.txt"));
 		Time.deltaTime = 1f / 30;
 		Scenes.Register();
 		Player.Load("Splash");

@@ -106,7 +106,7 @@ namespace UnityEngine {
 				if (m != null)
 					m.Invoke(c, null);
 			} catch (TargetInvocationException e) {
-				Console.Error.WriteLine(e.InnerException);
+				Console.Error.WriteLine(e.InnerException.GetType().Name + " in " + c.GetType().Name + "." + message + ": " + e.InnerException.Message);
 			}
 		}
 	}
