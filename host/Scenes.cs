@@ -8,19 +8,19 @@ public static class Scenes {
 	public static void Register() {
 		Player.AddScene("Splash", Splash);
 		Player.AddScene("Init", Init);
-		Player.AddScene("Tutorial1", () => Inspect(Screen<BackButton>().gameObject.AddComponent<GUITutorial1>()));
-		Player.AddScene("Tutorial2", () => Inspect(Screen<BackButton>().gameObject.AddComponent<GUITutorial2>()));
-		Player.AddScene("Tutorial3", () => Inspect(Screen<BackButton>().gameObject.AddComponent<GUITutorial3>()));
-		Player.AddScene("PreBoard", () => Inspect(Screen<GUIPreBoard>()).time = 4);
+		Player.AddScene("Tutorial1", () => Inspect(Page<BackButton>().gameObject.AddComponent<GUITutorial1>()));
+		Player.AddScene("Tutorial2", () => Inspect(Page<BackButton>().gameObject.AddComponent<GUITutorial2>()));
+		Player.AddScene("Tutorial3", () => Inspect(Page<BackButton>().gameObject.AddComponent<GUITutorial3>()));
+		Player.AddScene("PreBoard", () => Inspect(Page<GUIPreBoard>()).time = 4);
 		Player.AddScene("Tablero", Tablero);
 		Player.AddScene("finish", Finish);
-		Player.AddScene("SignIn", () => Inspect(Screen<BackButton>().gameObject.AddComponent<GUISignIn>()).loading = Loading());
+		Player.AddScene("SignIn", () => Inspect(Page<BackButton>().gameObject.AddComponent<GUISignIn>()).loading = Loading());
 		Player.AddScene("AboutUs", AboutUs);
 		Player.AddScene("Egg", Egg);
 	}
 
 	// A camera and an object "GUI" holding the screen's script T.
-	static T Screen<T>(float x = 0, float y = 0, float size = 4) where T : MonoBehaviour, new() {
+	static T Page<T>(float x = 0, float y = 0, float size = 4) where T : MonoBehaviour, new() {
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.transform.position = new Vector3(x, y, -10);
@@ -81,7 +81,7 @@ public static class Scenes {
 	}
 
 	static void Splash() {
-		Screen<Splash>();
+		Page<Splash>();
 	}
 
 	// Menu: the title (tap it five times), four buttons at world y 1, 0, -1, -2 and the GUI controls.
@@ -96,7 +96,7 @@ public static class Scenes {
 		GameObject snow = new GameObject("Snow");
 		snow.SetActive(false);
 
-		GUIInit menu = Inspect(Screen<GUIInit>());
+		GUIInit menu = Inspect(Page<GUIInit>());
 		menu.loading = Loading();
 		menu.particleNieve = snow;
 		menu.title = title;
@@ -154,7 +154,7 @@ public static class Scenes {
 		board.sourceLine = logic.AddComponent<AudioSource>();
 		board.soundLine = new AudioClip { name = "line" };
 		logic.AddComponent<PiezaController>();
-		Inspect(Screen<GUITablero>(2, 4, 5));
+		Inspect(Page<GUITablero>(2, 4, 5));
 		GameObject overlay = new GameObject("PauseOverlay");
 		overlay.SetActive(false);
 		Inspect(new GameObject("Pause").AddComponent<PauseGame>()).pause = overlay;
@@ -162,7 +162,7 @@ public static class Scenes {
 
 	// Result: the replay button of the mode shows after 2 s at the screen's middle (GUI y 310 to 390).
 	static void Finish() {
-		Finish result = Inspect(Screen<BackButton>().gameObject.AddComponent<Finish>());
+		Finish result = Inspect(Page<BackButton>().gameObject.AddComponent<Finish>());
 		result.loading = Loading();
 		result.btnSurvive = PlayButton("btnSurvive", "Survival", 0.5f);
 		result.btnTimeAttack = PlayButton("btnTimeAttack", "TimeAttack", 0.5f);
@@ -173,13 +173,13 @@ public static class Scenes {
 	}
 
 	static void AboutUs() {
-		GUIAboutUs credits = Inspect(Screen<BackButton>().gameObject.AddComponent<GUIAboutUs>());
+		GUIAboutUs credits = Inspect(Page<BackButton>().gameObject.AddComponent<GUIAboutUs>());
 		credits.goTileIxmelix = Flips(new GameObject("TileIxmelix")).gameObject;
 		credits.goTileLorvilor = Flips(new GameObject("TileLorvilor")).gameObject;
 	}
 
 	static void Egg() {
-		Egg egg = Screen<Egg>(3, 2, 8);
+		Egg egg = Page<Egg>(3, 2, 8);
 		egg.Pieza = Pieza();
 		egg.sourceTimer = egg.gameObject.AddComponent<AudioSource>();
 		egg.gameObject.AddComponent<DoubleBackButton>();
