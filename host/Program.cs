@@ -76,7 +76,7 @@ public static class Program {
 				for (int j = 0; j < Board.Current.BOARD_COL; j++) {
 					Tile t = Board.Current.GetTile(i, j);
 					int c = Array.IndexOf(colors, t.getColorActive());
-					s.Append(c < 0 ? '?' : letters[c]).Append(t.power == Tile.PowerUp.NONE ? "" : "+" + t.power).Append(j < 4 ? " " : "\n");
+					s.Append(c < 0 ? '?' : letters[c]).Append(t.power == Tile.PowerUp.NONE ? "" : "+" + t.power).Append(j < Board.Current.BOARD_COL - 1 ? " " : "\n");
 				}
 			}
 		}

@@ -120,10 +120,10 @@ public static class Scenes {
 		Player.asset = true;
 		GameObject holder = new GameObject("Pieza");
 		GameObject tile = Child("Tile", holder);
-		tile.AddComponent<Tile>();
+		Tile script = tile.AddComponent<Tile>();
 		foreach (FieldInfo f in typeof(Tile).GetFields())
 			if (f.FieldType == typeof(Material))
-				f.SetValue(tile.GetComponent<Tile>(), new Material { name = f.Name });
+				f.SetValue(script, new Material { name = f.Name });
 		Animation a = Flips(tile);
 		a.AddClip(Clip("destroy", 0.4f, "destroy"), "destroy");
 		a.AddClip(Clip("move1", 0.25f, "move"), "move1");
