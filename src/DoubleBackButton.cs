@@ -18,7 +18,7 @@ public class DoubleBackButton : MonoBehaviour {
 			pressed = false;
 		}
 		//Android Back button 
-		if(Application.platform==RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)) {
+		if(Application.platform==RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)) {
 			if(pressed) {
 				Application.LoadLevel("init");
 			}

@@ -32,7 +32,7 @@ public class Finish : MonoBehaviour {
 		// visit.
 		tips = new string[] {LanguageManager.Instance.GetTextValue("Finish.textTip1"),
 								LanguageManager.Instance.GetTextValue("Finish.textTip2"),
-								LanguageManager.Instance.GetTextValue("Finish.textTip2"),
+								LanguageManager.Instance.GetTextValue("Finish.textTip5"),
 								LanguageManager.Instance.GetTextValue("Finish.textTip3"),
 								LanguageManager.Instance.GetTextValue("Finish.textTip4")};
 		lastScore = PlayerPrefs.GetInt ("lastScore");
@@ -165,7 +165,7 @@ public class Finish : MonoBehaviour {
 		} else {
 			if (authenticating) {
 				string textSigning = LanguageManager.Instance.GetTextValue("Finish.textSigning");
-				GUI.Label(new Rect((originalWidth - 100.0f)/2,600.0f,(5.0f * 100.0f)-44.0f,100.0f), textSigning, titleStyle);
+				GUI.Label(new Rect((originalWidth - 456.0f)/2,600.0f,(5.0f * 100.0f)-44.0f,100.0f), textSigning, titleStyle);
 			} else {
 				// Pressing starts sign-in at once; the flag set in Authenticating hides the button
 				// until the callback reports failure.

@@ -65,7 +65,7 @@ public class GUIInit : MonoBehaviour {
 		if ( (System.DateTime.Now.Month == 12 && System.DateTime.Now.Day >= 23) ||
 			(System.DateTime.Now.Month == 1 && System.DateTime.Now.Day <= 9) ) {
 			particleNieve.SetActive (true);
-			title.renderer.renderer.materials[0].SetTexture (0, (Texture)Resources.Load("tituloChristmas"));
+			title.renderer.renderer.materials[0].SetTexture ("_MainTex", (Texture)Resources.Load("tituloChristmas"));
 		}
 	}
 	

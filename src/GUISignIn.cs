@@ -91,6 +91,7 @@ public class GUISignIn : MonoBehaviour {
 	private void OnAuthenticate(bool result) {
 		loading.renderer.enabled = false;
 		if (result) {
+			authenticating = false;
 			PlayerPrefs.SetInt ("SignIn", 1);
 		} else {
 			authenticating = false;

@@ -32,12 +32,13 @@ public class PiezaController : MonoBehaviour {
 	void Update(){
 		if (Input.GetMouseButtonDown(0)) {
 			RaycastHit hit = new RaycastHit();
+			source = null;
 			
 			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),out hit)){
 				source = hit.collider.gameObject;
 				pos = Input.mousePosition;
 			}
-		}else if(Input.GetMouseButtonUp(0)){
+		}else if(Input.GetMouseButtonUp(0) && source != null){
 			pos2 = Input.mousePosition;
 			
 			if(Vector3.Distance(pos, pos2) > minDistancia) {

@@ -176,5 +176,10 @@ public class BoardTests {
 			Assert.Same(tile, Board.Current.GetTile(swipes[n, 4], swipes[n, 5]));
 			Assert.Equal(new Vector3(swipes[n, 5], swipes[n, 4], 0), tile.transform.position);
 		}
+		// A press off the board takes no tile, not even the one pressed before.
+		Game.Start("Tablero", "TimeAttack");
+		Tile pressed = Board.Current.GetTile(2, 2);
+		Game.Run("tap 240 560", "swipe 240 100 340 100", "wait 0.3");
+		Assert.Same(pressed, Board.Current.GetTile(2, 2));
 	}
 }

@@ -72,7 +72,7 @@ public class JobTests {
 		DateTime now = DateTime.Now;
 		bool christmas = now.Month == 12 && now.Day >= 23 || now.Month == 1 && now.Day <= 9;
 		Assert.Equal(christmas, GameObject.Find("GUI").GetComponent<GUIInit>().particleNieve.activeSelf);
-		Texture title = GameObject.Find("Title").renderer.materials[0].GetTexture(0);
+		Texture title = GameObject.Find("Title").renderer.materials[0].GetTexture("_MainTex");
 		Assert.Equal(christmas ? "tituloChristmas" : null, title == null ? null : title.name);
 	}
 
@@ -198,8 +198,9 @@ public class JobTests {
 		Assert.True(Social.localUser.authenticated);
 		Assert.Contains("Leaderboards:", Game.Output(() => Game.Run("tap 130 265")));
 		Assert.Contains("Achievements:", Game.Output(() => Game.Run("tap 350 265")));
-		Game.Run("tap 240 434");
+		Game.Run("tap 240 434", "wait 0.1");
 		Assert.False(Social.localUser.authenticated);
+		Assert.Contains("Button \"buttonSignInStyle\"", Game.Show());
 		Assert.Equal(-1, PlayerPrefs.GetInt("SignIn"));
 		Player.Load("Init");
 		Game.Run("wait 0.1");

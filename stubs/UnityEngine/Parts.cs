@@ -18,15 +18,15 @@ namespace UnityEngine {
 	}
 
 	public class Material : Object {
-		internal readonly Dictionary<int, Texture> textures = new Dictionary<int, Texture>();
+		internal readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
-		public void SetTexture(int nameID, Texture value) {
-			textures[nameID] = value;
+		public void SetTexture(string propertyName, Texture value) {
+			textures[propertyName] = value;
 		}
 
-		public Texture GetTexture(int nameID) {
+		public Texture GetTexture(string propertyName) {
 			Texture t;
-			return textures.TryGetValue(nameID, out t) ? t : null;
+			return textures.TryGetValue(propertyName, out t) ? t : null;
 		}
 	}
 
